@@ -41,7 +41,7 @@ public static class Program
             string[] pair = item.Split('=');
             if (pair.Length == 2)
             {
-                Input.axes[pair[0].Trim()] = float.Parse(pair[1]);
+                Input.axes[pair[0]] = float.Parse(pair[1]);
             }
             else
             {
