@@ -31,7 +31,7 @@ namespace UnityEngine
                 foreach (SphereCollider sphere in components.OfType<SphereCollider>())
                 {
                     Vector3 d = controller.transform.position - sphere.transform.position;
-                    bool inside = sphere.enabled && MathF.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z) <= sphere.radius;
+                    bool inside = sphere.enabled && Mathf.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z) <= sphere.radius;
                     if (!inside)
                     {
                         controller.inside.Remove(sphere);
