@@ -74,9 +74,9 @@ public class PlayerMovement : MonoBehaviour
         cc.Move(velocity * Time.deltaTime);
     }
 
-    public void SetNumJumps(int x)
+    public void SetNumJumps(int jumps)
     {
-        numJumps = x;
+        numJumps = jumps;
     }
 
     
